@@ -10,6 +10,8 @@ public class LinkButton : MonoBehaviour
     public void OpenVideoFromApp()
     {
         linkButtonPressed = true;
+        // A click heard before the press no longer loads the credits scene.
+        waitaudio = false;
 
         // Link.OpenVideo handles only WebGL, and this handles only the other platforms.
         if (Application.platform != RuntimePlatform.WebGLPlayer)
@@ -31,9 +33,9 @@ public class LinkButton : MonoBehaviour
     {
         if (Input.GetMouseButton(0) || Input.anyKey)
         {
-            // After the link button is pressed, input no longer plays the click or schedules the
-            // credits scene.
-            if (!linkButtonPressed)
+            // The click plays once, and after the link button is pressed, input no longer plays it
+            // or schedules the credits scene.
+            if (!linkButtonPressed && !waitaudio)
             {
                 audio.Play();
                 waitaudio = true;

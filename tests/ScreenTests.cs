@@ -133,5 +133,16 @@ public class ScreenTests : SceneTest
         Engine.Frame(30);
         Assert.Equal(new[] { "scnCredits" }, Engine.loadedScenes);
         Assert.Single(Engine.openedUrls);
+
+        // A held key plays the click once; a press of the video button during it cancels the load.
+        Input.anyKey = true;
+        VideoButton();
+        Engine.Frame(40);
+        Assert.Equal(new[] { "scnCredits", "scnCredits" }, Engine.loadedScenes);
+        var button = VideoButton();
+        Input.anyKey = false;
+        Engine.Click(button);
+        Engine.Frame(60);
+        Assert.Equal(2, Engine.loadedScenes.Count);
     }
 }
