@@ -45,9 +45,7 @@ public class FishSwordfishSwim : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-		Vector3 fishPosition = gameObject.transform.position;
-
-		if (fishPosition.x < SCREENXMIN || gameObject.transform.position.x > SCREENXMAX)
+		if (gameObject.transform.position.x < SCREENXMIN || gameObject.transform.position.x > SCREENXMAX)
 		{
 			Destroy(gameObject);
 		}
