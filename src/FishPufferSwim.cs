@@ -94,7 +94,7 @@ public class FishPufferSwim : MonoBehaviour
 
 			// Below 0.9 units per second in its swim direction the fish starts inflating; the
 			// inflate animation is expected to call PufferInflated.
-			if ((this.swimSpeed < 0 && rb2d.velocity.x > -0.9f)
+			if ((this.swimSpeed < 0 && rb2d.velocity.x > -MINVELX)
 			    || (this.swimSpeed > 0 && rb2d.velocity.x < MINVELX))
 			{
 				this.anim.Play("anmPufferInflate");
